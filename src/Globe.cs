@@ -1,0 +1,5 @@
+
+public class Globe {
+
+    public static string loadName;
+}
