@@ -1,4 +1,3 @@
-
 public class Globe {
 
     public static string loadName;

@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T { name = name, gameObject = this };
+            var component = new T { gameObject = this };
             components.Add(component);
             return component;
         }
