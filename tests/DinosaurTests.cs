@@ -48,6 +48,15 @@ public class DinosaurTests
         Frame(0, model);
     }
 
+    // A model as the scene holds it, started, with touches over UI or not.
+    private static T Model<T>(bool overUI = false) where T : MonoBehaviour, new()
+    {
+        EventSystem.current.pointerOverGameObject = overUI;
+        var model = new GameObject("Model").AddComponent<T>();
+        model.gameObject.SendMessage("Start");
+        return model;
+    }
+
     [Fact]
     public void ScanAnimatesOnlyWhileShown()
     {
@@ -123,9 +132,7 @@ public class DinosaurTests
     [Fact]
     public void OneFingerTurnsAndTwoFingersScale()
     {
-        EventSystem.current.pointerOverGameObject = false;
-        var model = new GameObject("Model").AddComponent<Turn>();
-        model.gameObject.SendMessage("Start");
+        var model = Model<Turn>();
         Drag(model, 50);
         Assert.Equal(-10, model.transform.eulerAngles.y, 3);
         Pinch(model, 150, 200);
@@ -138,8 +145,7 @@ public class DinosaurTests
     [Fact]
     public void TouchesOverUIChangeNothing()
     {
-        EventSystem.current.pointerOverGameObject = true;
-        var model = new GameObject("Model").AddComponent<Turn>();
+        var model = Model<Turn>(overUI: true);
         Drag(model, 50);
         Pinch(model, 200);
         Assert.Equal(0, model.transform.eulerAngles.y);
@@ -149,8 +155,7 @@ public class DinosaurTests
     [Fact]
     public void ScaleBoundsAreCheckedBeforeTheStep()
     {
-        EventSystem.current.pointerOverGameObject = false;
-        var model = new GameObject("Model").AddComponent<Turn>();
+        var model = Model<Turn>();
         model.transform.localScale = new Vector3(3.99f, 3.99f, 3.99f);
         Pinch(model, 200, 300);
         Assert.Equal(4.04f, model.transform.localScale.y, 3);
@@ -162,9 +167,7 @@ public class DinosaurTests
     [Fact]
     public void TurnRotationTurnsWithOneFingerOnly()
     {
-        EventSystem.current.pointerOverGameObject = false;
-        var model = new GameObject("Model").AddComponent<TurnRotation>();
-        model.gameObject.SendMessage("Start");
+        var model = Model<TurnRotation>();
         Drag(model, 50);
         Pinch(model, 200);
         Assert.Equal(-10, model.transform.eulerAngles.y, 3);
