@@ -27,7 +27,7 @@ public class Turn : MonoBehaviour {
         if(Input.touchCount==1)
         {
             // Touches over UI are ignored, so pressing buttons does not move the model.
-            if (EventSystem.current.IsPointerOverGameObject())     // is the touch on the GUI
+            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))     // is the touch on the GUI
             {
                 //GUI Action
             }
@@ -53,7 +53,7 @@ public class Turn : MonoBehaviour {
         if (Input.touchCount > 1)
         {
             //touch
-            if (EventSystem.current.IsPointerOverGameObject())     // is the touch on the GUI
+            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))     // is the touch on the GUI
             {
                 //GUI Action
             }
@@ -63,8 +63,9 @@ public class Turn : MonoBehaviour {
                 {
                     var pStart0 = Input.GetTouch(0).position;
                     var pStart1 = Input.GetTouch(1).position;
-                    // The baseline is reset whenever either finger lands.
+                    // The baseline and the last ratio are reset whenever either finger lands.
                     star_dist = Vector3.Distance(pStart0, pStart1);
+                    old_dist = 1;
                 }
 
                 if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
@@ -82,8 +83,7 @@ public class Turn : MonoBehaviour {
     {
         // E.g. fingers 200 px apart at start and 300 px now give 1.5.
         dist = stop / star;
-        // old_dist is never reset, so the first move of a new pinch compares against the last
-        // ratio of the previous one.
+        // The first move of a pinch compares against 1, the ratio when the fingers landed.
         if (dist > old_dist) {
             // The bound is checked before the step, so y can pass 4, e.g. 3.99 becomes 4.04.
             if (gameObject.transform.localScale.y < 4)

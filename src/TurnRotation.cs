@@ -20,7 +20,7 @@ public class TurnRotation : MonoBehaviour {
         {
             if (Input.touchCount == 1)
             {
-                if (EventSystem.current.IsPointerOverGameObject())     // is the touch on the GUI
+                if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))     // is the touch on the GUI
                 {
                     //GUI Action
                 }

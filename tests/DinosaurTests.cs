@@ -137,9 +137,9 @@ public class DinosaurTests
         Assert.Equal(-10, model.transform.eulerAngles.y, 3);
         Pinch(model, 150, 200);
         Assert.Equal(1.1f, model.transform.localScale.x, 3);
-        // The new pinch's ratio 1.5 is below the last one's 2, so it shrinks.
+        // The new pinch's ratio 1.5 is compared with 1, not the last one's 2, so it grows.
         Pinch(model, 150);
-        Assert.Equal(1.05f, model.transform.localScale.z, 3);
+        Assert.Equal(1.15f, model.transform.localScale.z, 3);
     }
 
     [Fact]

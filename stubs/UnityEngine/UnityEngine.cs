@@ -114,6 +114,7 @@ namespace UnityEngine
     {
         public TouchPhase phase;
         public Vector2 position, deltaPosition;
+        public int fingerId;
     }
 
     public static class Input
@@ -182,6 +183,6 @@ namespace UnityEngine.EventSystems
         // The host sets it when a touch lands on a button.
         public bool pointerOverGameObject;
 
-        public bool IsPointerOverGameObject() => pointerOverGameObject;
+        public bool IsPointerOverGameObject(int pointerId) => pointerOverGameObject;
     }
 }
