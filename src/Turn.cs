@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class Turn : MonoBehaviour {
     
-    private float star_dist;                  //distance between touches at start
+    private float start_dist;                 //distance between touches at start
     private float stop_dist;                  //distance between touches while moving
     private float dist;
     private float old_dist;
@@ -64,7 +64,7 @@ public class Turn : MonoBehaviour {
                     var pStart0 = Input.GetTouch(0).position;
                     var pStart1 = Input.GetTouch(1).position;
                     // The baseline and the last ratio are reset whenever either finger lands.
-                    star_dist = Vector3.Distance(pStart0, pStart1);
+                    start_dist = Vector3.Distance(pStart0, pStart1);
                     old_dist = 1;
                 }
 
@@ -74,15 +74,15 @@ public class Turn : MonoBehaviour {
                     var pStop1 = Input.GetTouch(1).position;
                     stop_dist = Vector3.Distance(pStop0, pStop1);
                     // Only the direction of the change matters, not its size.
-                    go_scale(star_dist, stop_dist);
+                    go_scale(start_dist, stop_dist);
                 }
             }
         }
     }
-    private void go_scale(float star, float stop)
+    private void go_scale(float start, float stop)
     {
         // E.g. fingers 200 px apart at start and 300 px now give 1.5.
-        dist = stop / star;
+        dist = stop / start;
         // The first move of a pinch compares against 1, the ratio when the fingers landed.
         if (dist > old_dist) {
             // The bound is checked before the step, so y can pass 4, e.g. 3.99 becomes 4.04.
