@@ -34,11 +34,6 @@ public class Turn : MonoBehaviour {
             else
             {
                 //self Action
-                if (Input.GetTouch(0).phase == TouchPhase.Began)
-                {
-                    var Startphase = Input.GetTouch(0).position;
-                }
-
                 //drag
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
