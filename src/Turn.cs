@@ -37,10 +37,10 @@ public class Turn : MonoBehaviour {
                 //drag
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
-                    var Changephase = Input.GetTouch(0).deltaPosition;
+                    var delta = Input.GetTouch(0).deltaPosition;
                     // 0.2 degrees per pixel, e.g. a 50 px drag to the right turns -10 degrees
                     // about world Y.
-                    this.gameObject.transform.Rotate(Vector3.down * Changephase.x * 0.2f, Space.World);
+                    this.gameObject.transform.Rotate(Vector3.down * delta.x * 0.2f, Space.World);
                 }
             }
         }

@@ -30,10 +30,10 @@ public class TurnRotation : MonoBehaviour {
                     //drag
                     if (Input.GetTouch(0).phase == TouchPhase.Moved)
                     {
-                        var Changephase = Input.GetTouch(0).deltaPosition;
+                        var delta = Input.GetTouch(0).deltaPosition;
                         // Same 0.2 degrees per pixel about world Y as Turn, so the spin stays
                         // vertical whatever the model's own tilt.
-                        this.gameObject.transform.Rotate(Vector3.down * Changephase.x * 0.2f, Space.World);
+                        this.gameObject.transform.Rotate(Vector3.down * delta.x * 0.2f, Space.World);
                     }
                 }
             }
