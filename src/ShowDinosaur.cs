@@ -10,7 +10,7 @@ public class ShowDinosaur : MonoBehaviour
 
     private static ShowDinosaur _instance;
     //images showed on the sprite
-    private int indexint;
+    private int frameIndex;
     public GameObject mainui;
     public Image help;
     public Image dinosaur;
@@ -50,9 +50,9 @@ public class ShowDinosaur : MonoBehaviour
         if (isShow)
         {
             // Frames run from 0 to Sprlength-1, e.g. at 10.3s and 5 fps: 51 % 105 = frame 51.
-            indexint = (int)(Time.time * framesPerSecond) % Sprlength;
+            frameIndex = (int)(Time.time * framesPerSecond) % Sprlength;
             // Loads from Resources every frame, and a missing frame number gives a null sprite.
-            dinosaur.sprite = Resources.Load(fileName+ "/FunFact/" + (indexint), typeof(Sprite)) as Sprite;
+            dinosaur.sprite = Resources.Load(fileName+ "/FunFact/" + (frameIndex), typeof(Sprite)) as Sprite;
         }
     }
 

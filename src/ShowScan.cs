@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class ShowScan : MonoBehaviour {
 
     //images showed on the sprite
-    private int indexint;
+    private int frameIndex;
     public Image img_scan;
     public Sprite[] spr_scan;
     private int length;
@@ -21,8 +21,8 @@ public class ShowScan : MonoBehaviour {
         // Only animates while the scan image is visible.
         if (img_scan.isActiveAndEnabled)
         {
-            indexint = (int)(Time.time * framesPerSecond) % length;
-            img_scan.sprite = spr_scan[indexint];
+            frameIndex = (int)(Time.time * framesPerSecond) % length;
+            img_scan.sprite = spr_scan[frameIndex];
         }
      
     }
