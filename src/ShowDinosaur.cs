@@ -52,7 +52,7 @@ public class ShowDinosaur : MonoBehaviour
             // Frames run from 0 to Sprlength-1, e.g. at 10.3s and 5 fps: 51 % 105 = frame 51.
             frameIndex = (int)(Time.time * framesPerSecond) % Sprlength;
             // Loads from Resources every frame, and a missing frame number gives a null sprite.
-            dinosaur.sprite = Resources.Load(fileName+ "/FunFact/" + (frameIndex), typeof(Sprite)) as Sprite;
+            dinosaur.sprite = Resources.Load<Sprite>(fileName+ "/FunFact/" + frameIndex);
         }
     }
 
@@ -89,7 +89,7 @@ public class ShowDinosaur : MonoBehaviour
         this.help.transform.parent.gameObject.SetActive(true);
         // Help pages are numbered 1 to 7 and always open on page 1.
         helpNum = 1;
-        this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + (helpNum));
+        this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + helpNum);
     }
 
     public void BtnOnHelpLeft()
@@ -97,7 +97,7 @@ public class ShowDinosaur : MonoBehaviour
         if (helpNum > 1)
         {
             helpNum--;
-            this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + (helpNum));
+            this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + helpNum);
         }
     }
 
@@ -106,7 +106,7 @@ public class ShowDinosaur : MonoBehaviour
         if (helpNum < 7)
         {
             helpNum++;
-            this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + (helpNum));
+            this.help.sprite = Resources.Load<Sprite>(fileName + "/Help/" + helpNum);
         }
     }
 
