@@ -94,7 +94,7 @@ namespace UnityEngine
         public static float Distance(Vector3 a, Vector3 b)
         {
             var d = a - b;
-            return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+            return MathF.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
     }
 
@@ -129,14 +129,7 @@ namespace UnityEngine
     public static class Resources
     {
         // Reads no file: a blank placeholder of the type asked for, named after the path.
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            var placeholder = (Object)Activator.CreateInstance(systemTypeInstance);
-            placeholder.name = path;
-            return placeholder;
-        }
-
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        public static T Load<T>(string path) where T : Object, new() => new T { name = path };
     }
 
     public static class Application
